@@ -1,0 +1,77 @@
+-- JTS database: the tables and the five stored procedures that norroMex calls (JTSRoutines.cs).
+-- Safe to load again: tables are kept, procedures are replaced.
+
+CREATE TABLE IF NOT EXISTS Users (
+  UsersID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  RID VARCHAR(64) NOT NULL,
+  CID VARCHAR(64) NOT NULL,
+  UFN VARCHAR(255) NOT NULL DEFAULT '',
+  TelActive VARCHAR(64) NOT NULL DEFAULT '',
+  KEY (RID, CID, TelActive)
+);
+
+CREATE TABLE IF NOT EXISTS PBXUsers (
+  PBXUsersID INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  RID VARCHAR(64) NOT NULL,
+  CID VARCHAR(64) NOT NULL,
+  GUID VARCHAR(64) NOT NULL,
+  H323 VARCHAR(255) NOT NULL DEFAULT '',
+  LongName VARCHAR(255) NOT NULL DEFAULT '',
+  DisplayName VARCHAR(255) NOT NULL DEFAULT '',
+  Tel VARCHAR(64) NOT NULL DEFAULT '',
+  EMail VARCHAR(255) NOT NULL DEFAULT '',
+  ConnectorUDPAddress VARCHAR(64) NOT NULL DEFAULT '',
+  ConnectorUDPPort INT NOT NULL DEFAULT 0,
+  UsersID INT NOT NULL DEFAULT 0,
+  TelephoneStatus INT NOT NULL DEFAULT 0,
+  Seen TINYINT(1) NOT NULL DEFAULT 1,
+  UNIQUE KEY (RID, CID, GUID)
+);
+
+DELIMITER //
+
+CREATE OR REPLACE PROCEDURE JTS_UserUpdateBegin_Inno(IN _RID VARCHAR(64), IN _CID VARCHAR(64), IN _UID VARCHAR(64), IN _Password VARCHAR(255))
+BEGIN
+  UPDATE PBXUsers SET Seen = 0 WHERE RID = _RID AND CID = _CID;
+END//
+
+CREATE OR REPLACE PROCEDURE JTS_UserUpdateUser_Inno2(IN _RID VARCHAR(64), IN _CID VARCHAR(64), IN _UID VARCHAR(64), IN _Password VARCHAR(255),
+  IN _GUID VARCHAR(64), IN _H323 VARCHAR(255), IN _LongName VARCHAR(255), IN _DisplayName VARCHAR(255), IN _Tel VARCHAR(64),
+  IN _EMail VARCHAR(255), IN _ConnectorUDPAddress VARCHAR(64), IN _ConnectorUDPPort INT)
+BEGIN
+  DECLARE _UsersID INT;
+  SET _UsersID = (SELECT UsersID FROM Users WHERE RID = _RID AND CID = _CID AND TelActive = _Tel ORDER BY UsersID LIMIT 1);
+  IF _UsersID IS NULL THEN
+    INSERT INTO Users (RID, CID, UFN, TelActive) VALUES (_RID, _CID, IFNULL(_LongName, ''), _Tel);
+    SET _UsersID = LAST_INSERT_ID();
+  END IF;
+  INSERT INTO PBXUsers (RID, CID, GUID, H323, LongName, DisplayName, Tel, EMail, ConnectorUDPAddress, ConnectorUDPPort, UsersID, Seen)
+    VALUES (_RID, _CID, _GUID, IFNULL(_H323, ''), IFNULL(_LongName, ''), IFNULL(_DisplayName, ''), _Tel, IFNULL(_EMail, ''),
+            IFNULL(_ConnectorUDPAddress, ''), IFNULL(_ConnectorUDPPort, 0), _UsersID, 1)
+    ON DUPLICATE KEY UPDATE H323 = VALUES(H323), LongName = VALUES(LongName), DisplayName = VALUES(DisplayName), Tel = VALUES(Tel),
+      EMail = VALUES(EMail), ConnectorUDPAddress = VALUES(ConnectorUDPAddress), ConnectorUDPPort = VALUES(ConnectorUDPPort),
+      UsersID = VALUES(UsersID), Seen = 1;
+  SELECT UsersID, PBXUsersID FROM PBXUsers WHERE RID = _RID AND CID = _CID AND GUID = _GUID;
+END//
+
+CREATE OR REPLACE PROCEDURE JTS_UserUpdateEnd_Inno(IN _RID VARCHAR(64), IN _CID VARCHAR(64), IN _UID VARCHAR(64), IN _Password VARCHAR(255))
+BEGIN
+  DELETE FROM PBXUsers WHERE RID = _RID AND CID = _CID AND Seen = 0;
+END//
+
+CREATE OR REPLACE PROCEDURE JTS_EventTelephoneStatus_Inno(IN _RID VARCHAR(64), IN _CID VARCHAR(64), IN _UID VARCHAR(64), IN _Password VARCHAR(255),
+  IN _UsersGUID VARCHAR(64), IN _Telephone VARCHAR(64), IN _Status INT)
+BEGIN
+  UPDATE PBXUsers SET TelephoneStatus = _Status WHERE RID = _RID AND CID = _CID AND GUID = _UsersGUID;
+END//
+
+CREATE OR REPLACE PROCEDURE JTS_EventCallTransferOrPickup_Inno(IN _RID VARCHAR(64), IN _CID VARCHAR(64), IN _UID VARCHAR(64), IN _Password VARCHAR(255),
+  IN _GUID VARCHAR(64), IN _Number VARCHAR(64), IN _OriginalGUID VARCHAR(64), IN _OriginalNumber VARCHAR(64))
+BEGIN
+  SELECT IFNULL((SELECT UsersID FROM Users WHERE RID = _RID AND CID = _CID AND TelActive = _OriginalNumber ORDER BY UsersID LIMIT 1), 0) AS OriginalUsersID_,
+         IFNULL(u.UsersID, 0) AS UsersID_, IFNULL(u.TelActive, '') AS TelActive_, IFNULL(u.UFN, '') AS UFN_
+    FROM (SELECT 1) AS one
+    LEFT JOIN (SELECT UsersID, TelActive, UFN FROM Users WHERE RID = _RID AND CID = _CID AND TelActive = _Number ORDER BY UsersID LIMIT 1) AS u ON TRUE;
+END//
+
+DELIMITER ;
