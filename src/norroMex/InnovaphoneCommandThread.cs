@@ -71,7 +71,7 @@ namespace norroMex
 
                                 logger.Info(String.Format("CLICKTOANSWER - calling innovaphoneEventThread.clickToAnswer( {0}, {1} )", telephoneNumber, callRefUUID));
 
-                                innovaphoneEventThread.clickToAnswer(telephoneNumber, callRefUUID);
+                                response = innovaphoneEventThread.clickToAnswer(telephoneNumber, callRefUUID);
                             }
                             else
                             {
