@@ -62,14 +62,15 @@ namespace PbxStandIn
         private void Handle(HttpListenerContext context)
         {
             HttpListenerResponse response = context.Response;
+            string operation = (context.Request.Headers["SOAPAction"] ?? "").Trim('"').Split('/').Last();
             if (context.Request.Headers["Authorization"] != "Basic " + credentials)
             {
+                Log(operation + " -> 401 " + (context.Request.Headers["Authorization"] == null ? "no credentials" : "wrong credentials"));
                 response.StatusCode = 401;
                 response.AddHeader("WWW-Authenticate", "Basic realm=\"IPVA\"");
                 response.Close();
                 return;
             }
-            string operation = (context.Request.Headers["SOAPAction"] ?? "").Trim('"').Split('/').Last();
             XElement request;
             using (StreamReader reader = new StreamReader(context.Request.InputStream))
             {
