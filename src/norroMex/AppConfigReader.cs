@@ -180,11 +180,13 @@ namespace norroMex
             var vars = Environment.GetEnvironmentVariables();
             foreach (string key in vars.Keys)
             {
-                // The comparison ignores case, so "INNOVAPHONE_X" matches too. Values are logged
-                // unmasked.
+                // The comparison ignores case, so "INNOVAPHONE_X" matches too. The secrets that
+                // readConfiguration masks are masked here too.
                 if (key.ToLower().StartsWith("innovaphone_"))
                 {
-                    logger.Info(key + " = " + vars[key]?.ToString());
+                    string name = key.Substring("innovaphone_".Length).ToLower();
+                    bool secret = name == "pbxuserpassword" || name == "password" || name == "dbconnect";
+                    logger.Info(key + " = " + (secret ? "********" : vars[key]?.ToString()));
                 }
             }
         }

@@ -1,5 +1,10 @@
 using System;
+using System.Linq;
 using InnovaphoneV11PBX;
+using log4net;
+using log4net.Appender;
+using log4net.Config;
+using log4net.Repository;
 using norroMex;
 using Xunit;
 
@@ -55,8 +60,14 @@ namespace norroMex.Tests
         [Fact]
         public void ConfigTakesEnvironmentFirstAndDefaultsForBadNumbers()
         {
+            MemoryAppender log = new MemoryAppender();
+            ILoggerRepository repository = LogManager.GetRepository(typeof(AppConfigReader).Assembly);
+            BasicConfigurator.Configure(repository, log);
             try
             {
+                // A secret from the environment is logged masked, as the settings are.
+                Environment.SetEnvironmentVariable("INNOVAPHONE_pbxUserPassword", "secretFromEnvironment");
+                AppConfigReader.OutputEnvVariables();
                 Environment.SetEnvironmentVariable("INNOVAPHONE_PBXUSERNAME", "fromEnvironment");
                 Environment.SetEnvironmentVariable("innovaphone_udpPort", "-1");
                 Environment.SetEnvironmentVariable("INNOVAPHONE_wcfTimeout", "abc");
@@ -65,9 +76,14 @@ namespace norroMex.Tests
                 Assert.Equal(40405, AppConfigReader.udpPort);
                 Assert.Equal(300, AppConfigReader.wcfTimeout);
                 Assert.Equal("49", AppConfigReader.numberFormatOutdial_CountryCode);
+                string logged = string.Join("\n", log.GetEvents().Select(e => e.RenderedMessage));
+                Assert.Contains("INNOVAPHONE_pbxUserPassword = ********", logged);
+                Assert.DoesNotContain("secretFromEnvironment", logged);
             }
             finally
             {
+                repository.ResetConfiguration();
+                Environment.SetEnvironmentVariable("INNOVAPHONE_pbxUserPassword", null);
                 Environment.SetEnvironmentVariable("INNOVAPHONE_PBXUSERNAME", null);
                 Environment.SetEnvironmentVariable("innovaphone_udpPort", null);
                 Environment.SetEnvironmentVariable("INNOVAPHONE_wcfTimeout", null);
