@@ -664,23 +664,26 @@ namespace norroMex
         /// <summary>
         /// A non-empty usersGUID matches by guid; otherwise telActive is matched against either
         /// E.164 field. Answers the first call not in state 5 (IDLE). The scan continues after a
-        /// match, so the last matching user wins. The table is read without taking lockData.
+        /// match, so the last matching user wins. The table is read under lockData.
         /// </summary>
         public string clickToAnswer(string usersGUID, string telActive)
         {
             int theHandle = 0;
             int theCall = 0;
-            foreach (KeyValuePair<int, JTInnoUser> de in userHandleToUser)
+            lock (lockData)
             {
-                if ((usersGUID.Length > 0 && de.Value.iuser.guid == usersGUID) || ((usersGUID.Length == 0 && telActive.Length > 0 && de.Value.iuser.e164 == telActive) || (usersGUID.Length == 0 && telActive.Length > 0 && de.Value.e164Number == telActive)))
+                foreach (KeyValuePair<int, JTInnoUser> de in userHandleToUser)
                 {
-                    theHandle = de.Value.innoHandle;
-                    foreach (KeyValuePair<int, JTInnoCall> de2 in de.Value.knownCalls)
+                    if ((usersGUID.Length > 0 && de.Value.iuser.guid == usersGUID) || ((usersGUID.Length == 0 && telActive.Length > 0 && de.Value.iuser.e164 == telActive) || (usersGUID.Length == 0 && telActive.Length > 0 && de.Value.e164Number == telActive)))
                     {
-                        if ((de2.Value.call.state & 0xF) != 5)
+                        theHandle = de.Value.innoHandle;
+                        foreach (KeyValuePair<int, JTInnoCall> de2 in de.Value.knownCalls)
                         {
-                            theCall = de2.Value.call.call;
-                            break;
+                            if ((de2.Value.call.state & 0xF) != 5)
+                            {
+                                theCall = de2.Value.call.call;
+                                break;
+                            }
                         }
                     }
                 }
@@ -722,12 +725,15 @@ namespace norroMex
             string answer;
             int thisUserHandle = 0;
 
-            foreach (KeyValuePair<int, JTInnoUser> de in userHandleToUser)
+            lock (lockData)
             {
-                if (de.Value.usersID == usersID)
+                foreach (KeyValuePair<int, JTInnoUser> de in userHandleToUser)
                 {
-                    thisUserHandle = de.Value.innoHandle;
-                    break;
+                    if (de.Value.usersID == usersID)
+                    {
+                        thisUserHandle = de.Value.innoHandle;
+                        break;
+                    }
                 }
             }
 
