@@ -433,11 +433,12 @@ namespace norroMex
                         if (juser.iuser.guid == user.guid)
                         {
                             bFound = true;
-                            // The replacement keeps the old database ID and exchange handle,
-                            // because the event carries neither.
+                            // The replacement keeps the old database ID, exchange handle and
+                            // known calls, because the event carries none of them.
                             JTInnoUser newJuser = new JTInnoUser(user);
                             newJuser.usersID = juser.usersID;
                             newJuser.innoHandle = juser.innoHandle;
+                            newJuser.knownCalls = juser.knownCalls;
                             // this is not a configuration change - so don't write into the JTS database (yet)! We'll do it in processCall()
                             if (user.cfg == false)
                                 break;

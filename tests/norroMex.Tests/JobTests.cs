@@ -108,6 +108,13 @@ namespace norroMex.Tests
 
             rig.Append(Call(1, 8, false, 0, "r-rel"));
             Assert.True(WaitFor(() => rig.Status("guid-alice") == 0));
+
+            // A configuration change of the user keeps the calls it knows.
+            rig.Append(Call(1, 9, true, 1, "r-alert"));
+            rig.Append(Call(1, 10, true, 1, "r-alert"));
+            rig.Append(Alice.Replace("</guid>", "</guid><cfg>true</cfg>"));
+            rig.Append(Call(1, 9, false, 0, "r-rel"));
+            Assert.True(WaitFor(() => rig.Status("guid-alice") == 1));
         }
     }
 }
