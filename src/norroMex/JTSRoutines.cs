@@ -51,15 +51,14 @@ namespace norroMex
 				// BEGIN sqlconn field input and stored routine call with parameters;
 				//
 				bool successfullSP = false;
-				// nTries counts deadlocks only. Other errors end the loop through successfullSP
-				// without counting.
+				// nTries counts deadlocks and failed opens. Other errors end the loop through
+				// successfullSP without counting.
 				int nTries = 0;
 				while (!successfullSP && nTries < 5)
 				{
 					// A null connection string is passed as "" rather than null.
 					MySqlConnection conn = getConnection(AppConfigReader.connectionString ?? "");
-					// When no connection could be opened, this pass does nothing and nTries does
-					// not change.
+					// When no connection could be opened, this pass only counts a try.
 					if (conn != null)
 					{
 						try
@@ -174,6 +173,11 @@ namespace norroMex
 							conn.Close();
 						}
 					} //... if (conn != null)
+					else
+					{
+						// A failed open counts as a try, so an unreachable database ends the loop.
+						nTries++;
+					}
 				} //... while (!successfullSP && nTries < 5)
 			} //... if (juser.iuser.e164 != "")
 
@@ -275,6 +279,10 @@ namespace norroMex
 					}
 
 				} //... if (conn != null)
+				else
+				{
+					nTries++;
+				}
 			} //... while (!successfullSP && nTries < 5)
 
 			return retVal;
@@ -373,6 +381,10 @@ namespace norroMex
 					}
 
 				} //... if (conn != null)
+				else
+				{
+					nTries++;
+				}
 			} //... while (!successfullSP && nTries < 5)
 
 			return retVal;
@@ -591,6 +603,10 @@ namespace norroMex
 					}
 
 				} //... if (conn != null)
+				else
+				{
+					nTries++;
+				}
 			} //... while (!successfullSP && nTries < 5)
 
 			return usersID;
@@ -688,6 +704,7 @@ namespace norroMex
 
 							//if we've arrived here, then the procedure call was successfull so we now can end the while loop
 							successfullSP = true;
+							usersID = UsersID;
 
 							// The UDP event is sent only on this path, that is, after a row was
 							// read. If TelActive is empty, the monitored number is used instead.
@@ -789,6 +806,10 @@ namespace norroMex
 					}
 
 				} //... if (conn != null)
+				else
+				{
+					nTries++;
+				}
 			} //... while (!successfullSP && nTries < 5)
 
 			return usersID;

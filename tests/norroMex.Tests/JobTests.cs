@@ -1,3 +1,5 @@
+using System.Threading.Tasks;
+using InnovaphoneV11PBX;
 using Xunit;
 using static norroMex.Tests.ConnectorRig;
 
@@ -19,6 +21,12 @@ namespace norroMex.Tests
             Assert.Equal(1, rig.Asked("UserEnd user=2 "));
             // The event thread may end the session a second time on its way out.
             Assert.NotEqual(0, rig.Asked("End session=1 "));
+
+            // An unreachable database ends the call after its tries instead of holding the thread.
+            AppConfigReader.connectionString = "Server=127.0.0.1;Port=1;Connection Timeout=1";
+            Task<bool> begin = Task.Run(JTSRoutines.JTS_UserUpdateBegin_Inno);
+            Assert.True(begin.Wait(30000));
+            Assert.False(begin.Result);
         }
 
         [Fact]
@@ -54,6 +62,9 @@ namespace norroMex.Tests
 
             Assert.True(Receive(rig.Acd, "PBX.CallHandling;CALL_PICKUP;bob;" + alice + ";" + bob + ";202;"));
             Assert.True(Receive(rig.Acd, "PBX.CallHandling;CALL_TRANSFER;alice;" + bob + ";" + alice + ";201;"));
+            // The procedure's UsersID is returned.
+            JTInnoUser juser = new JTInnoUser(new UserInfo { e164 = "202" });
+            Assert.Equal(bob, JTSRoutines.JTS_EventCallTransferOrPickup_Inno(juser, "201", JTInnoCall.JCALL_RESULT.PICKED_CALL));
         }
 
         [Fact]
