@@ -117,6 +117,16 @@ namespace norroMex
             catch (Exception e)
             {
                 logger.Error("EXCEPTION: onSocketReceiveData() failed", e);
+                // A new receive is posted, so the port keeps taking commands after a failed one.
+                try
+                {
+                    EndPoint epSender = new IPEndPoint(IPAddress.Any, 0);
+                    udpServerSocket?.BeginReceiveFrom(udpRecvData, 0, udpRecvData.Length, SocketFlags.None, ref epSender, new AsyncCallback(onSocketReceiveData), epSender);
+                }
+                catch (Exception ex)
+                {
+                    logger.Error("EXCEPTION: BeginReceiveFrom() failed", ex);
+                }
             }
         }
 
