@@ -41,16 +41,16 @@ namespace norroMex
             // down.
             UDPQueue.socketEndReceiving();
 
-            if (innovaphoneEventThread != null)
-            {
-                innovaphoneEventThread.stopThread();
-                innovaphoneEventThread = null;
-            }
-
             if (innovaphoneCommandThread != null)
             {
                 innovaphoneCommandThread.stopThread();
                 innovaphoneCommandThread = null;
+            }
+
+            if (innovaphoneEventThread != null)
+            {
+                innovaphoneEventThread.stopThread();
+                innovaphoneEventThread = null;
             }
         }
 

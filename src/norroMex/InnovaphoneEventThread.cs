@@ -256,6 +256,8 @@ namespace norroMex
                 httpBinding.ReceiveTimeout = timeout;
                 httpBinding.SendTimeout = timeout;
 
+                // A client left by a failed attempt is released before it is replaced.
+                pbx?.Abort();
                 // Create a client
                 pbx = new InnovaphoneV11PBX.pbxPortTypeClient(httpBinding, endpointAddress);
 
@@ -383,6 +385,8 @@ namespace norroMex
                 catch (Exception e)
                 {
                     LogException(e, false, "pbx.End( " + hSession.ToString() + ") SessionEnd");
+                    // The client is released even when End or Close failed.
+                    pbx?.Abort();
                 }
                 pbx = null;
                 hSession = 0;
