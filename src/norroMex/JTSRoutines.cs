@@ -175,7 +175,6 @@ namespace norroMex
 					} //... if (conn != null)
 					else
 					{
-						// A failed open counts as a try, so an unreachable database ends the loop.
 						nTries++;
 					}
 				} //... while (!successfullSP && nTries < 5)
