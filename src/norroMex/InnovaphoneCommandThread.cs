@@ -57,7 +57,7 @@ namespace norroMex
                 String[] arguments = decodedData.Split(';');
                 String response = "";
 
-                // fields[0] determines the format of other fields
+                // arguments[0] determines the format of other fields
                 if (arguments.Length > 0)
                 {
                     switch (arguments[0])
@@ -66,12 +66,12 @@ namespace norroMex
                         case "CLICKTOANSWER":
                             if (arguments.Length >= 6 + 1)
                             {
-                                String telephoneNumber = arguments[5];
-                                String callRefUUID = arguments[6];
+                                String usersGUID = arguments[5];
+                                String telActive = arguments[6];
 
-                                logger.Info(String.Format("CLICKTOANSWER - calling innovaphoneEventThread.clickToAnswer( {0}, {1} )", telephoneNumber, callRefUUID));
+                                logger.Info(String.Format("CLICKTOANSWER - calling innovaphoneEventThread.clickToAnswer( {0}, {1} )", usersGUID, telActive));
 
-                                response = innovaphoneEventThread.clickToAnswer(telephoneNumber, callRefUUID);
+                                response = innovaphoneEventThread.clickToAnswer(usersGUID, telActive);
                             }
                             else
                             {
