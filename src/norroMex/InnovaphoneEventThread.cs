@@ -301,13 +301,13 @@ namespace norroMex
             }
             return false;
         }
-        protected void LogException(Exception e, bool pringStack, string method)
+        protected void LogException(Exception e, bool printStack, string method)
         {
             string exType = e.GetType().Name;
 
             logger.ErrorFormat("{0}: hSession:{1}, sessionKey:{2} {3}({4}) - {5} - {6}", threadName, hSession, sessionKey, method, AppConfigReader.pbxEndpointConfiguration, exType, e.Message);
 
-            if (pringStack)
+            if (printStack)
                 logger.Error(threadName + " EXCEPTION: in " + method, e);
         }
         protected void LogCommunicationException(CommunicationException e)
