@@ -616,7 +616,7 @@ namespace norroMex
 		/// The user is identified by the monitored number plus the number the call was taken from.
 		/// Both GUID parameters are sent empty.
 		/// </summary>
-		public static int JTS_EventCallTransferOrPickup_Inno(JTInnoUser juser, string e164PickingFrom, JTInnoCall.JCALL_RESULT eventType)
+		public static int JTS_EventCallTransferOrPickup_Inno(JTInnoUser juser, string e164OriginalNumber, JTInnoCall.JCALL_RESULT eventType)
 		{
 			int usersID = 0;
 
@@ -652,7 +652,7 @@ namespace norroMex
 						cmd.Parameters.AddWithValue("@_Number", juser.getTelMonitor());
 
 						cmd.Parameters.AddWithValue("@_OriginalGUID", "");
-						cmd.Parameters.AddWithValue("@_OriginalNumber", e164PickingFrom);
+						cmd.Parameters.AddWithValue("@_OriginalNumber", e164OriginalNumber);
 
 						// execute the query
 						rdr = cmd.ExecuteReader();
@@ -717,7 +717,7 @@ namespace norroMex
 									  "",
 									  juser.getTelMonitor(),
 									  "",
-									  e164PickingFrom,
+									  e164OriginalNumber,
 									  OriginalUsersID,
 									  UsersID,
 									  TelActive,
@@ -739,7 +739,7 @@ namespace norroMex
 									  "",
 									  juser.getTelMonitor(),
 									  "",
-									  e164PickingFrom
+									  e164OriginalNumber
 								  ));
 						}
 					} //... try
@@ -758,7 +758,7 @@ namespace norroMex
 									  "",
 									  juser.getTelMonitor(),
 									  "",
-									  e164PickingFrom,
+									  e164OriginalNumber,
 									  nTries
 								  ));
 							}
@@ -773,7 +773,7 @@ namespace norroMex
 									  "",
 									  juser.getTelMonitor(),
 									  "",
-									  e164PickingFrom,
+									  e164OriginalNumber,
 									  nTries
 								  ));
 							}
@@ -789,7 +789,7 @@ namespace norroMex
 									  "",
 									  juser.getTelMonitor(),
 									  "",
-									  e164PickingFrom,
+									  e164OriginalNumber,
 									  nTries
 								  ), dbe);
 						} //... if (dbe.Message.StartsWith("Deadlock found when trying to get lock") ... else ...
