@@ -81,7 +81,7 @@ namespace norroMex
         {
             if (RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
             {
-                udpServerSocket?.IOControl(unchecked((int)0x9800000C), new byte[] { 0, 0, 0, 0 }, null);
+                socket.IOControl(unchecked((int)0x9800000C), new byte[] { 0, 0, 0, 0 }, null);
             }
         }
 
