@@ -18,7 +18,7 @@ namespace norroMex
             Version v = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
             string vs = v == null ? "null" : v.ToString();
             string msg = string.Format("norroMex v{0} (c) pelletix GmbH 2014 - 2025", vs);
-            logger.InfoFormat(msg);
+            logger.Info(msg);
             logger.Info(new String('=', msg.Length));
             // Configuration must be loaded before either thread starts, since both read
             // AppConfigReader settings.

@@ -697,7 +697,7 @@ namespace norroMex
             if (theHandle == 0)
             {
                 logger.Error("ERROR: clickToAnswer - usersGUID " + usersGUID + " or telActive " + telActive + " NOT FOUND");
-                answer = string.Format("ERROR|CLICKTOANSWER - badly formed CLICKTOANSWER command (usersGUID - param 5 or telActive - param 6 - not found)");
+                answer = "ERROR|CLICKTOANSWER - badly formed CLICKTOANSWER command (usersGUID - param 5 or telActive - param 6 - not found)";
             }
             else if (theCall == 0)
             {

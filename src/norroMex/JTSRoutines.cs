@@ -824,7 +824,7 @@ namespace norroMex
 			{
 				logger.Info("processTeams - telNumber " + telNumber + " with state " + state);
 				// Only state 0 counts as Available. Every other value is sent as Busy/InACall.
-				if (state.Equals(0))//Available
+				if (state == 0)//Available
 				{
 					JTUDPUtils.sendUDPToTEAMSConnector(telNumber, "Available", "Available");
 				}

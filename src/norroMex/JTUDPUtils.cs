@@ -59,12 +59,10 @@ namespace norroMex
                 logger.Info("sendUdpMessage - udpClient.send, - packet == " + message + ", remoteIpEndPoint == " + remoteIpEndPoint);
                 using UdpClient udpClient = new UdpClient(0);
                 udpClient.Send(sendBytes, sendBytes.Length, remoteIpEndPoint);
-                return;
             }
             catch (Exception exception)
             {
                 logger.Error("sendUdpMessage - EXCEPTION sending data to remote endpoint - packet == " + message + ", remoteIpEndPoint == " + remoteIpEndPoint, exception);
-                return;
             }
         }
 

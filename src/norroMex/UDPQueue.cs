@@ -94,7 +94,7 @@ namespace norroMex
 
                 if ( udpServerSocket == null)
                 {
-                    logger.InfoFormat("onSocketReceiveData() - udpServerSocket == null");
+                    logger.Info("onSocketReceiveData() - udpServerSocket == null");
                     return;
                 }
 
