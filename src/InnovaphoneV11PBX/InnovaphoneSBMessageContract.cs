@@ -1,15 +1,3 @@
-using System.CodeDom.Compiler;
-using System.ComponentModel;
-using System.Diagnostics;
-using System.Diagnostics.CodeAnalysis;
-using System.Runtime.Versioning;
-using System.Xml.Serialization;
-using System.ServiceModel;
-using System.Timers;
-
-
-
-
 namespace InnovaphoneV11PBX
 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using log4net;
 using System.Configuration;
 
 namespace norroMex

@@ -1,6 +1,3 @@
-using InnovaphoneV11PBX;
-
-
 namespace norroMex
 {
     /// <summary>

@@ -1,7 +1,5 @@
 using System;
-using System.Text;
 using MySql.Data.MySqlClient;
-using System.Net.Sockets;
 using log4net;
 
 

@@ -6,10 +6,7 @@ using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using log4net;
-using log4net.Appender;
 using log4net.Config;
-using log4net.Core;
-using log4net.Repository.Hierarchy;
 
 namespace norroMex
 {

@@ -5,7 +5,6 @@ using log4net;
 using log4net.Appender;
 using log4net.Config;
 using log4net.Repository;
-using norroMex;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
