@@ -32,7 +32,7 @@ namespace norroMex
 
         // An 'object' instance that has static lifetime, so that the lock object inside cannot
         // get destructed if there is no more managed reference to the lockObj in your managed application.
-        // Exported to derivered classes
+        // Exported to derived classes
         protected static object lockData = new object();
 
         // hashtable of the key to userInfo ( this.userHandleToUser[ handle ] )
@@ -360,7 +360,7 @@ namespace norroMex
                 }
             }
 
-            // close PBX comunication
+            // close PBX communication
             SessionEnd();
         }
         /// <summary>
@@ -510,7 +510,7 @@ namespace norroMex
                 switch (state)
                 {
                     case 1:  // INC - The called party position of a call, which can be accepted.
-                        // => new incimung call on board - display ring
+                        // => new incoming call on board - display ring
                         sendState = 2;
                         break;
 

@@ -72,7 +72,7 @@ namespace norroMex
                         t.Join();
                     }
 
-                    // Ctrl-C cought
+                    // Ctrl-C caught
                     if (e.SpecialKey == ConsoleSpecialKey.ControlC)
                     {
                         e.Cancel = true;
